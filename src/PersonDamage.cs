@@ -1,0 +1,6 @@
+using UnityEngine;
+
+public class PersonDamage : MonoBehaviour {
+
+    public int HP = 100;
+}
