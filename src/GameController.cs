@@ -122,7 +122,7 @@ public class GameController : MonoBehaviour
     {
         loadingOpenDoor.fillAmount = 0.0f;
         open = true;
-        isDoor = true;
+        isDoor = false;
         myObject.SetActive(false);
         StaticVariables.timeStop = false;
         StartCoroutine("MissionTime");
