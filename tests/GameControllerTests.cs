@@ -48,7 +48,6 @@ public class GameControllerTests : Scene
     [Fact]
     public void AFullHoldOpensTheDoorWhoseNumberIsUpDoesTheWorkAndMovesToTheNextLevel()
     {
-        PlayerPrefs.SetInt("LevelID", 1);
         Mission().OpenDoorPressed();
         Engine.Run(0.3f);
         Assert.True(GameObject.Find("HoldBar") != null);
@@ -70,7 +69,6 @@ public class GameControllerTests : Scene
     [Fact]
     public void PickingAnObjectRaisesNoDoorFlagAndTheLastLevelKeepsLevelID()
     {
-        PlayerPrefs.SetInt("LevelID", 0);
         Mission().PickObjectPressed(gc.pick);
         Engine.Run(4);
         Assert.False(StaticVariables.isOpenDoubleDoor);
