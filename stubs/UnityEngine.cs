@@ -62,7 +62,7 @@ namespace UnityEngine
             return (T)AddComponent(typeof(T));
         }
 
-        public Component AddComponent(Type type)
+        Component AddComponent(Type type)
         {
             foreach (RequireComponent required in type.GetCustomAttributes(typeof(RequireComponent), true))
                 if (!components.Any(required.type.IsInstanceOfType))
@@ -207,11 +207,11 @@ namespace UnityEngine
             scenes[name] = build;
         }
 
-        // Runs frames of the given length for the given unscaled time.
-        public static void Run(float seconds, float frameLength = 0.1f)
+        // Runs frames of a tenth of a second for the given unscaled time.
+        public static void Run(float seconds)
         {
-            for (int i = 0; i < Math.Round(seconds / frameLength); i++)
-                Frame(frameLength);
+            for (int i = 0; i < Math.Round(seconds / 0.1f); i++)
+                Frame(0.1f);
         }
 
         // One frame: Start where due, Update, then coroutines and Invokes in scaled time.
