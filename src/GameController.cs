@@ -113,8 +113,8 @@ public class GameController : MonoBehaviour
         // doorNumber selects which door script responds: 1 double door, 2 office door, 3 locker.
         StaticVariables.doorNumber++;
         StaticVariables.timeStop = false;
-        // Restarts the countdown after a pause set timeStop; a running copy exits once timeStop
-        // was true on its check.
+        // Restarts the countdown after a pause set timeStop; a running copy is stopped first.
+        StopCoroutine("MissionTime");
         StartCoroutine("MissionTime");
     }
 
@@ -125,6 +125,7 @@ public class GameController : MonoBehaviour
         isDoor = false;
         myObject.SetActive(false);
         StaticVariables.timeStop = false;
+        StopCoroutine("MissionTime");
         StartCoroutine("MissionTime");
     }
 
@@ -266,6 +267,7 @@ public class GameController : MonoBehaviour
     {
         target.SetActive(false);
         StaticVariables.timeStop = false;
+        StopCoroutine("MissionTime");
         StartCoroutine("MissionTime");
     }
 }

@@ -154,7 +154,12 @@ namespace UnityEngine
 
         public void StartCoroutine(string methodName)
         {
-            StartCoroutine((IEnumerator)Call(methodName));
+            Engine.StartCoroutine(this, (IEnumerator)Call(methodName), methodName);
+        }
+
+        public void StopCoroutine(string methodName)
+        {
+            Engine.StopCoroutine(this, methodName);
         }
 
         public void StartCoroutine(IEnumerator routine)
@@ -264,11 +269,17 @@ namespace UnityEngine
             routine.wait = delay == null ? 0 : delay.seconds;
         }
 
-        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body)
+        internal static void StartCoroutine(MonoBehaviour owner, IEnumerator body, string method = null)
         {
-            Routine routine = new Routine { owner = owner, body = body, frame = frameCount };
+            Routine routine = new Routine { owner = owner, body = body, method = method, frame = frameCount };
             routines.Add(routine);
             Advance(routine);
+        }
+
+        // Ends the coroutines the owner started by that method's name.
+        internal static void StopCoroutine(MonoBehaviour owner, string method)
+        {
+            routines.RemoveAll(r => r.owner == owner && r.method == method);
         }
 
         internal static void Invoke(MonoBehaviour owner, string method, float time)

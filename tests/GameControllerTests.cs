@@ -46,6 +46,21 @@ public class GameControllerTests : Scene
     }
 
     [Fact]
+    public void RestartingTheRunningCountdownKeepsItToOneTickASecond()
+    {
+        Mission().OpenDoorPressed();
+        Engine.Run(2);
+        Assert.Equal(" 01:58", gc.timeText.text);
+        gc.PickObjectPressed(gc.pick);
+        Engine.Run(2);
+        Assert.Equal(" 01:56", gc.timeText.text);
+        gc.SetTrue(gc.obj);
+        gc.SetFalse(gc.obj);
+        Engine.Run(2);
+        Assert.Equal(" 01:54", gc.timeText.text);
+    }
+
+    [Fact]
     public void AFullHoldOpensTheDoorWhoseNumberIsUpDoesTheWorkAndMovesToTheNextLevel()
     {
         Mission().OpenDoorPressed();
