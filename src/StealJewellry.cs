@@ -23,7 +23,9 @@ public class StealJewellry : MonoBehaviour {
                 {
                     cj.obj.SetActive(true);
                     cj.objBtn.SetActive(true);
-                    // Disabling this object ends any HideMessage coroutine it started.
+                    // Disabling this object ends any HideMessage coroutine it started, so the
+                    // message is hidden here.
+                    message.SetActive(false);
                     this.gameObject.SetActive(false);
                 }
                 else
