@@ -90,7 +90,7 @@ public class GameController : MonoBehaviour
             RunAnim(false);
             // Flags are cleared at once so the end screen coroutine starts only once.
             StaticVariables.missionFail = false;
-            StartCoroutine(MissionSuccess(false));
+            StartCoroutine(MissionEnd(false));
         }
         if (StaticVariables.missionSuccess)
         {
@@ -100,7 +100,7 @@ public class GameController : MonoBehaviour
             causeOfDeath.text = "Mission passed successfully!";
             RunAnim(false);
             StaticVariables.missionSuccess = false;
-            StartCoroutine(MissionSuccess(true));
+            StartCoroutine(MissionEnd(true));
         }
     }
 
@@ -200,13 +200,13 @@ public class GameController : MonoBehaviour
     }
 
 
-    IEnumerator MissionSuccess(bool isCall)
+    IEnumerator MissionEnd(bool isSuccess)
     {
         yield return new WaitForSeconds(1.0f);
 
         // Freezes the game before coins and dialogue; Success restores timeScale.
         Time.timeScale = 0;
-        if (isCall)
+        if (isSuccess)
         {
             // LevelNum is capped at 7.
             if (PlayerPrefs.GetInt("LevelNum")<7)
@@ -237,7 +237,7 @@ public class GameController : MonoBehaviour
             PlayerPrefs.SetInt("Coins", PlayerPrefs.GetInt("Coins") + StaticVariables.coins);
         }
         dialogueBox.SetActive(true);
-        if (isCall)
+        if (isSuccess)
         {
             btn.SetActive(true);
             titleImage.sprite = title[0];
