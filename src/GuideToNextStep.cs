@@ -6,7 +6,7 @@ public class GuideToNextStep : MonoBehaviour {
 
     public GameObject taskText;
     public string task;
-    bool called = true;
+    bool canShow = true;
 
 	// Use this for initialization
 	void Start ()
@@ -17,9 +17,9 @@ public class GuideToNextStep : MonoBehaviour {
     void OnTriggerEnter(Collider other)
     {
         // Shows the task once per 5 seconds; re-entry while shown is ignored.
-        if(other.tag=="Player" && called)
+        if(other.tag=="Player" && canShow)
         {
-            called = false;
+            canShow = false;
             taskText.GetComponentInChildren<Text>().text = task;
             taskText.SetActive(true);
             StartCoroutine("HideMessage");
@@ -30,6 +30,6 @@ public class GuideToNextStep : MonoBehaviour {
     {
         yield return new WaitForSeconds(5);
         taskText.SetActive(false);
-        called = true;
+        canShow = true;
     }
 }

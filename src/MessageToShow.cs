@@ -5,7 +5,7 @@ public class MessageToShow : MonoBehaviour {
 
     public bool showObj;
     public GameObject obj, objBtn, arrow;
-    bool called = true;
+    bool canShow = true;
 
 	// Use this for initialization
 	void Start ()
@@ -13,13 +13,13 @@ public class MessageToShow : MonoBehaviour {
 	}
 	
     /// <summary>
-    /// Fires once per object; called is never reset.
+    /// Fires once per object; canShow is never reset.
     /// </summary>
     void OnTriggerEnter(Collider other)
     {
-        if(other.tag=="Player" && called)
+        if(other.tag=="Player" && canShow)
         {
-            called = false;
+            canShow = false;
             //Show image
             if (showObj)
             {
