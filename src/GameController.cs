@@ -184,8 +184,8 @@ public class GameController : MonoBehaviour
             yield return new WaitForSeconds(1.0f);
             timeAllocated--;
             // Integer maths; for 125 seconds this gives 02:05.
-            seconds = Mathf.CeilToInt(timeAllocated % 60);
-            minutes = Mathf.CeilToInt(timeAllocated / 60);
+            seconds = timeAllocated % 60;
+            minutes = timeAllocated / 60;
             timeText.text = string.Format(" {0:00}:{1:00}", minutes, seconds);
         }
         

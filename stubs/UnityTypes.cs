@@ -38,14 +38,6 @@ namespace UnityEngine
         public static Quaternion identity => new Quaternion();
     }
 
-    public static class Mathf
-    {
-        public static int CeilToInt(float f)
-        {
-            return (int)Math.Ceiling(f);
-        }
-    }
-
     public class Light : Behaviour
     {
         public float intensity = 1;
